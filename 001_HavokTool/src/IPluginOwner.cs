@@ -1,0 +1,9 @@
+/*
+ * Gives a plugin access to every plugin its owner holds.
+ */
+namespace Havok.Tool;
+
+public interface IPluginOwner
+{
+	IPlugin[] getAllPlugins();
+}

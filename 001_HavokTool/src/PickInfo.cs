@@ -1,0 +1,80 @@
+/*
+ * Records what a pick hit on a display object: a face set by flat index, plus primitive, face,
+ * vertex indices, local hit position and closest vertex, with -1 meaning nothing picked.
+ * getPickedFaceSet walks the object's geometries to turn the flat index into a face set, and
+ * getPickedPrimitive then indexes into that face set.
+ */
+using System;
+using Havok.Graphics;
+
+namespace Havok.Tool;
+
+public class PickInfo
+{
+	public hkgDisplayObjectCLR m_object;
+
+	public int m_faceSetIndex;
+
+	public int m_geomIndex;
+
+	public int m_facePrimIndex;
+
+	public int m_faceIndex;
+
+	public int[] m_vertexIndices;
+
+	public ValueType m_localPos;
+
+	public int m_closestVert;
+
+	public PickInfo()
+	{
+		m_object = null;
+		m_faceSetIndex = -1;
+		m_geomIndex = -1;
+		m_facePrimIndex = -1;
+		m_faceIndex = -1;
+		m_localPos = null;
+		m_closestVert = -1;
+		m_vertexIndices = new int[3];
+		hkgVector3CLR hkgVector3CLR = default(hkgVector3CLR);
+		m_localPos = hkgVector3CLR;
+	}
+
+	public hkgFaceSetCLR getPickedFaceSet()
+	{
+		int num = 0;
+		hkgDisplayObjectCLR obj = m_object;
+		if (obj == null || m_faceSetIndex < 0)
+		{
+			return null;
+		}
+		int numGeometry = obj.getNumGeometry();
+		for (int i = 0; i < numGeometry; i++)
+		{
+			hkgGeometryCLR geometry = m_object.getGeometry(i);
+			int numMaterialFaceSets = geometry.getNumMaterialFaceSets();
+			for (int j = 0; j < numMaterialFaceSets; j++)
+			{
+				hkgMaterialFaceSetCLR materialFaceSet = geometry.getMaterialFaceSet(j);
+				int numFaceSets = materialFaceSet.getNumFaceSets();
+				// The index counts face sets across all geometries in order; with material face
+				// sets holding 2 and 3 face sets, index 4 passes the first (num becomes 2) and
+				// returns face set 4-2=2 of the second.
+				if (m_faceSetIndex < numFaceSets + num)
+				{
+					return materialFaceSet.getFaceSet(m_faceSetIndex - num);
+				}
+				num += numFaceSets;
+			}
+		}
+		return null;
+	}
+
+	public hkgFaceSetPrimitiveCLR getPickedPrimitive()
+	{
+		hkgFaceSetCLR pickedFaceSet = getPickedFaceSet();
+		// Returns null when no face set is found.
+		return pickedFaceSet?.getPrimitive(m_facePrimIndex);
+	}
+}

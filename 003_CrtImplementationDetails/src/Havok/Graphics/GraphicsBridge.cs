@@ -1,0 +1,227 @@
+/*
+ * Starts the engine's memory, thread, base and graphics systems, reports fixed version strings,
+ * and wraps a native debug display handler and a native implementation object built over a
+ * caller-supplied world, context and window. The constructor allocates both native objects from
+ * native heaps, and either pointer may be left null. render refreshes the camera and applies
+ * global graphics changes through the handler. cleanup is reached only through Dispose(true): it
+ * calls quit on the implementation, then releases the handler reference, then destroys the
+ * implementation.
+ */
+using System;
+using System.Runtime.InteropServices;
+
+namespace Havok.Graphics
+{
+    public class GraphicsBridgeBaseSystem : Havok.Tool.IBaseSystem
+    {
+        /// <summary>
+        /// Setup runs in a fixed order: memory, then the thread system from the info pointer, then
+        /// the base system, then optional graphics creation functions, then graphics globals.
+        /// </summary>
+        public virtual void initBaseSystem(IntPtr info, IntPtr graphicsInfo)
+        {
+            HavokNative.hkMemoryInitUtil_init();
+
+            unsafe
+            {
+                HavokNative.hkMemoryInitUtil_initThreadSystem((hkMemoryInitUtil.SyncInfo*)info.ToPointer());
+            }
+
+            // start Base
+            HavokNative.hkBaseSystem_init();
+            unsafe
+            {
+                // A null graphicsInfo skips only the creation-function step; graphics globals are
+                // still initialised.
+                if (graphicsInfo.ToPointer() != null)
+                {
+                    HavokNative.hkgSystemSetCreateFunctions((hkgSystemCreateFuncs*)graphicsInfo.ToPointer());
+                }
+            }
+            HavokNative.hkGraphicsGlobalsInit();
+        }
+
+        /// <summary>
+        /// Both ref arguments are overwritten with fixed strings, and their incoming values are
+        /// ignored.
+        /// </summary>
+        public virtual void getVersionInfo(ref string interfaceVersion, ref string havokSdkVersion)
+        {
+            interfaceVersion = "2014.1.0.1";
+            havokSdkVersion = "hk_2014.1.0-r1";
+        }
+    }
+
+    public partial class GraphicsBridge : IDisposable
+    {
+        public hkgDisplayWorldCLR m_world;
+        public hkgDisplayContextCLR m_context;
+        public hkgWindowCLR m_window;
+        /// <summary>
+        /// Native display handler, left null if its heap allocation returned null; it is released
+        /// by dropping a reference rather than by freeing memory.
+        /// </summary>
+        internal unsafe hkgDisplayHandler* m_debugDisplay;
+        internal unsafe GraphicsBridgeImpl* m_impl;
+
+        public unsafe GraphicsBridge(hkgDisplayWorldCLR world, hkgDisplayContextCLR ctx, hkgWindowCLR window)
+        {
+            m_world = world;
+            m_context = ctx;
+            m_window = window;
+
+            // The raw block is allocated first, and the implementation constructor then runs in
+            // place on it; its result becomes m_impl.
+            GraphicsBridgeImpl* implMemory = (GraphicsBridgeImpl*)HavokNative.@new(36u);
+            bool ok = false;
+            unsafe
+            {
+                try
+                {
+                    if (implMemory != null)
+                    {
+                        m_impl = HavokNative.GraphicsBridgeImpl_Constructor(implMemory);
+                        ok = true;
+                    }
+                    else
+                    {
+                        m_impl = null;
+                        ok = true;
+                    }
+                }
+                finally
+                {
+                    // ok is set only after the constructor returns, so the raw block is freed only
+                    // when construction threw.
+                    if (!ok)
+                    {
+                        HavokNative.delete((void*)implMemory);
+                    }
+                }
+            }
+
+            hkgDisplayHandler* displayDummy = null;
+
+            // create one on the heap.
+            displayDummy = (hkgDisplayHandler*)HavokNative.hkHeapAllocate(320u);
+            bool ok2 = false;
+            unsafe
+            {
+                try
+                {
+                    if (displayDummy != null)
+                    {
+                        // Each wrapper's internal pointer is cast to the native type the handler
+                        // constructor expects.
+                        IntPtr _wVal = window.getInternalPtr();
+                        IntPtr _cVal = ctx.getInternalPtr();
+                        IntPtr _wrldVal = world.getInternalPtr();
+                        m_debugDisplay = HavokNative.hkgConstructDisplayHandler(displayDummy, (hkgDisplayWorld*)_wrldVal.ToPointer(), (hkgDisplayContext*)_cVal.ToPointer(), (hkgWindow*)_wVal.ToPointer());
+                        ok2 = true;
+                    }
+                    else
+                    {
+                        m_debugDisplay = null;
+                        ok2 = true;
+                    }
+                }
+                finally
+                {
+                    if (!ok2)
+                    {
+                        // The same byte count as the allocation is passed back to the free call.
+                        HavokNative.hkHeapFree((void*)displayDummy, 320u);
+                    }
+                }
+            }
+        }
+
+        private unsafe void cleanup()
+        {
+            // quit needs m_impl to still be alive, so it must run before the implementation is
+            // destroyed below.
+            this.quit();
+            hkgDisplayHandler* _debugDisplay = m_debugDisplay;
+            if (_debugDisplay != null)
+            {
+                // The handler is released through its reference count, not through hkHeapFree.
+                HavokNative.hkReferencedObject_removeReference((hkReferencedObject*)_debugDisplay);
+                m_debugDisplay = null;
+            }
+            GraphicsBridgeImpl* _impl = m_impl;
+            if (_impl != null)
+            {
+                GraphicsBridgeImpl* _pad = _impl;
+                // The destructor runs before the memory is returned, mirroring the in-place
+                // construction in the constructor.
+                HavokNative.GraphicsBridgeImpl_Destructor(_pad);
+                HavokNative.delete((void*)_pad);
+                // Clearing both fields makes a second cleanup call skip these steps.
+                m_impl = null;
+            }
+        }
+
+        public void init(IntPtr ctx, IntPtr processFactory, [MarshalAs(UnmanagedType.U1)]bool runVdbServer, String[] viewerNames)
+        {
+            // The single context is wrapped in a one-element list for the list overload.
+            IntPtr[] list = new IntPtr[1];
+            list[0] = ctx;
+            init(list, processFactory, runVdbServer, viewerNames);
+        }
+
+        public void init([MarshalAs(UnmanagedType.U1)]bool runVdbServer)
+        {
+            IntPtr t;
+            // Zero pointers and null viewer names are forwarded to the single-context overload.
+            IntPtr processFactory = new IntPtr(0);
+            t = new IntPtr(0);
+            init(t, processFactory, runVdbServer, null);
+        }
+
+        public unsafe void quit()
+        {
+            GraphicsBridgeImpl* _impl = m_impl;
+            if (_impl != null)
+            {
+                HavokNative.GraphicsBridgeImpl_quit(_impl);
+            }
+        }
+
+        public unsafe void render()
+        {
+            hkgDisplayHandler* _debugDisplay = m_debugDisplay;
+            if (_debugDisplay != null)
+            {
+                // The camera is updated before the global changes are applied, both on the same
+                // handler.
+                HavokNative.hkgDisplayHandler_updateCamera(_debugDisplay);
+                HavokNative.hkDefaultGraphicsGlobalEnv_applyChanges(m_debugDisplay);
+            }
+        }
+
+        public unsafe IntPtr getInternalPtr()
+        {
+            // Returns IntPtr.Zero when no handler exists.
+            IntPtr t = new IntPtr((void*)m_debugDisplay);
+            return t;
+        }
+
+        #region IDisposable Members
+        protected virtual void Dispose([MarshalAs(UnmanagedType.U1)]bool disposing)
+        {
+            // Native resources are released only on the explicit dispose path; with disposing
+            // false nothing happens.
+            if (disposing)
+            {
+                cleanup();
+            }
+        }
+
+        public void Dispose()
+        {
+            Dispose(true);
+            GC.SuppressFinalize(this);
+        }
+        #endregion
+    }
+}
