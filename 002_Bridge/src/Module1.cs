@@ -58,10 +58,10 @@ partial class Module1 {
 	/// and the end pointer to the same encoded address.
 	/// </summary>
 	[FixedAddressValueType]
-	internal static unsafe delegate*<void>* __onexitbegin_app_domain;
+	internal static unsafe void** __onexitbegin_app_domain;
 
 	[FixedAddressValueType]
-	internal static unsafe delegate*<void>* __onexitend_app_domain;
+	internal static unsafe void** __onexitend_app_domain;
 
 	/// <summary>
 	/// Raw pointer form of the GCHandle for the lock object; null means no lock exists.
@@ -75,9 +75,163 @@ partial class Module1 {
 	[FixedAddressValueType]
 	internal static int s_lockCount;
 
+	[FixedAddressValueType]
+	internal static int s_domainCount;
+
+	/// <summary>
+	/// Set once InitializeDefaultDomain has started the native runtime.
+	/// </summary>
+	[FixedAddressValueType]
+	internal static bool s_isInitialized;
+
+	[FixedAddressValueType]
+	internal static bool s_dllMainDone;
+
+	[FixedAddressValueType]
+	internal static bool s_vcclritDone;
+
+	[FixedAddressValueType]
+	internal static bool s_runtimeStarted;
+
+	/// <summary>
+	/// uint.MaxValue means no DllMain or vcclrit call is in progress.
+	/// </summary>
+	[FixedAddressValueType]
+	internal static uint __native_dllmain_reason = uint.MaxValue;
+
+	[FixedAddressValueType]
+	internal static uint __native_vcclrit_reason = uint.MaxValue;
+
+	[FixedAddressValueType]
+	internal static __enative_startup_state __native_startup_state;
+
+	/// <summary>
+	/// The process exit list, stored encoded like the domain's.
+	/// </summary>
+	[FixedAddressValueType]
+	internal static unsafe void** s_onExitBegin;
+
+	[FixedAddressValueType]
+	internal static unsafe void** s_onExitEnd;
+
+	[FixedAddressValueType]
+	internal static uint s_exitListSize;
+
 	#endregion Fields 
 
 	#region Methods (40) 
+
+	/// <summary>
+	/// The module's start: runs once, when the module is first used. A failing load step raises
+	/// ModuleLoadException, wrapped by the runtime in a TypeInitializationException.
+	/// </summary>
+	[SecuritySafeCritical]
+	static unsafe Module1() {
+		Bridge.LanguageSupport languageSupport;
+		LanguageSupportConstruct(&languageSupport);
+		try {
+			LanguageSupportInitialize(&languageSupport);
+		}
+		finally {
+			LanguageSupportDestruct(&languageSupport);
+		}
+	}
+
+	[return: MarshalAs(UnmanagedType.U1)]
+	internal static bool IsInDllMain() {
+		return __native_dllmain_reason != uint.MaxValue;
+	}
+
+	[return: MarshalAs(UnmanagedType.U1)]
+	internal static bool IsInVcclrit() {
+		return __native_vcclrit_reason != uint.MaxValue;
+	}
+
+	/// <summary>
+	/// Starts the native runtime once; ExitProcessCallback shuts it down again.
+	/// </summary>
+	[SecurityCritical]
+	internal static unsafe void InitializeDefaultDomain() {
+		if (!IsInitialized()) {
+			__native_startup_state = __enative_startup_state.initializing;
+			DefaultDomainCallback(null);
+			__native_startup_state = __enative_startup_state.initialized;
+			s_runtimeStarted = true;
+			s_isInitialized = true;
+		}
+	}
+
+	/// <summary>
+	/// Runs the load steps in order, each storing the message that a failure in it reports.
+	/// </summary>
+	[SecurityCritical]
+	internal static unsafe void InitializeModule(Bridge.LanguageSupport* languageSupport) {
+		s_initializationState = Bridge.Progress.State.Started;
+		if (AppDomain.CurrentDomain.IsDefaultAppDomain()) {
+			LoadDefaultDomain(languageSupport);
+		}
+		GcRootSetTarget((StringGcRoot*)languageSupport, "The C++ module failed to load during process initialization.\n");
+		_initatexit_m();
+		GcRootSetTarget((StringGcRoot*)languageSupport, "The C++ module failed to load during appdomain initialization.\n");
+		_initatexit_app_domain();
+		RegisterUnloadEvents(languageSupport);
+		s_moduleInitialized = 1;
+		s_initializationState = Bridge.Progress.State.Finished;
+	}
+
+	[SecurityCritical]
+	internal static unsafe void RunProcessExit() {
+		ExitProcessCallback(null);
+	}
+
+	[SecurityCritical]
+	internal static unsafe void _app_exit_callback() {
+		RunExitList(ref __onexitbegin_app_domain, ref __onexitend_app_domain);
+	}
+
+	[SecurityCritical]
+	internal static unsafe void _exit_callback() {
+		RunExitList(ref s_onExitBegin, ref s_onExitEnd);
+	}
+
+	/// <summary>
+	/// Decodes an exit list, calls its entries newest first, frees it and drops the lock reference
+	/// that its _initatexit call took. A list never allocated, or already run, is skipped.
+	/// </summary>
+	[SecurityCritical]
+	internal static unsafe void RunExitList(ref void** begin, ref void** end) {
+		if (begin == null) {
+			return;
+		}
+		void** first = (void**)DecodePointer(begin);
+		for (void** entry = (void**)DecodePointer(end); --entry >= first;) {
+			((delegate*<void>)DecodePointer(*entry))();
+		}
+		Marshal.FreeHGlobal((IntPtr)first);
+		begin = null;
+		end = null;
+		LeaveLock();
+	}
+
+	[SecurityCritical]
+	internal static object GetLockObject() {
+		ValueType handle = GetLockHandle();
+		return handle == null ? null : ((GCHandle)handle).Target;
+	}
+
+	[SecurityCritical]
+	internal static unsafe void SetLockHandle(object value) {
+		s_lockHandle = GCHandle.ToIntPtr(GCHandle.Alloc(value)).ToPointer();
+	}
+
+	[SecurityCritical]
+	internal static unsafe void DestroyLock() {
+		ValueType handle = GetLockHandle();
+		if (handle != null) {
+			((GCHandle)handle).Free();
+			s_lockHandle = null;
+		}
+	}
 
 	[return: MarshalAs(UnmanagedType.U1)]
 	internal static bool IsNativeStartupAllowed() {
@@ -110,7 +264,7 @@ partial class Module1 {
 	}
 
 	internal static void RegisterModuleUninitializer(EventHandler handler) {
-		Bridge.ModuleUninitializer._ModuleUninitializer.AddHandler(handler);
+		CrtImplementationDetails.ModuleUninitializer._ModuleUninitializer.AddHandler(handler);
 	}
 
 	[SecuritySafeCritical]
@@ -407,7 +561,7 @@ partial class Module1 {
 		// same address; returns 1 on success and 0 when no lock exists.
 		if (EnterLock()) {
 			IntPtr buffer = Marshal.AllocHGlobal(128);
-			s_onExitBegin = (delegate*<void>*)EncodePointer(buffer.ToPointer());
+			s_onExitBegin = (void**)EncodePointer(buffer.ToPointer());
 			s_onExitEnd = s_onExitBegin;
 			s_exitListSize = 32u;
 			result = 1;
@@ -422,7 +576,7 @@ partial class Module1 {
 		// not entered and nothing was allocated.
 		if (EnterLock()) {
 			IntPtr buffer = Marshal.AllocHGlobal(128);
-			__onexitbegin_app_domain = (delegate*<void>*)EncodePointer(buffer.ToPointer());
+			__onexitbegin_app_domain = (void**)EncodePointer(buffer.ToPointer());
 			__onexitend_app_domain = __onexitbegin_app_domain;
 			__exit_list_size_app_domain = 32u;
 		}
