@@ -25,10 +25,12 @@ partial class Module1
     /// showTool uses this and hkStringOldCString to test whether the renderer string is empty and
     /// to read its characters.
     /// </summary>
+    [DllImport("hkNative")]
     [SuppressUnmanagedCodeSecurity]
     [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.Unmanaged)]
     internal static extern unsafe int hkStringOldGetLength(hkStringOld* p0);
 
+    [DllImport("hkNative")]
     [SuppressUnmanagedCodeSecurity]
     [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.Unmanaged)]
     internal static extern unsafe sbyte* hkStringOldCString(hkStringOld* p0);
@@ -37,6 +39,7 @@ partial class Module1
     /// Supplies the class registry that showTool passes, together with the contents handle, to
     /// SetContentsFromMemory.
     /// </summary>
+    [DllImport("hkNative")]
     [SuppressUnmanagedCodeSecurity]
     [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.Unmanaged)]
     internal static extern unsafe hkVtableClassRegistry* hkVtableClassRegistryGetInstance();
@@ -300,6 +303,57 @@ partial class Module1
             while ( !IsOnActiveList(thread) );
         }
 
+    }
+
+    /// <summary>
+    /// The preview thread's body: makes the root the filter's contents, the handle that showTool
+    /// reads 52 bytes in, and runs the preview on this thread.
+    /// </summary>
+    internal static unsafe void hctFilterLinkedListTraverseAndConvert(hctModelessFilter* filter, hkRootLevelContainer* root)
+    {
+        *((int*)((IntPtr)filter + 52)) = (int)(long)root;
+        showTool((hctFilterToolStubImpl*)filter);
+    }
+
+    internal static unsafe void _AddThreadToActiveList(hctFilterToolStubImpl* filter, Form form)
+    {
+        ActiveThreadInfo info = new ActiveThreadInfo();
+        info.filter = filter;
+        info.form = form;
+        info.thread = Thread.CurrentThread;
+        lock (ActiveThreadContainer.s_activeThreads)
+        {
+            ActiveThreadContainer.s_activeThreads.Add(info);
+        }
+    }
+
+    internal static void _RemoveThreadFromActiveList()
+    {
+        lock (ActiveThreadContainer.s_activeThreads)
+        {
+            for (int i = ActiveThreadContainer.s_activeThreads.Count - 1; i >= 0; i--)
+            {
+                if (((ActiveThreadInfo)ActiveThreadContainer.s_activeThreads[i]).thread == Thread.CurrentThread)
+                {
+                    ActiveThreadContainer.s_activeThreads.RemoveAt(i);
+                }
+            }
+        }
+    }
+
+    internal static bool IsOnActiveList(Thread thread)
+    {
+        lock (ActiveThreadContainer.s_activeThreads)
+        {
+            foreach (ActiveThreadInfo info in ActiveThreadContainer.s_activeThreads)
+            {
+                if (info.thread == thread)
+                {
+                    return true;
+                }
+            }
+        }
+        return false;
     }
 }
 

@@ -34,7 +34,7 @@ public class ActiveThreadContainer
     /// <summary>
     /// Static, so one list is shared by every preview thread in the process.
     /// </summary>
-    public static ArrayList s_activeThreads;
+    public static ArrayList s_activeThreads = new ArrayList();
 }
 
 //
@@ -86,6 +86,13 @@ public partial class FilterMainForm : Form
         }
     }
 
+
+    public void InitializeHavokCtrl(String renderer)
+    {
+        this.havokUI = new ToolUI(renderer);
+        this.havokUI.Dock = DockStyle.Fill;
+        this.Controls.Add(this.havokUI);
+    }
 
     public void MainForm_Shown(object sender, EventArgs e)
     {
