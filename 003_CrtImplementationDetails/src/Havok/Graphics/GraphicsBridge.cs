@@ -41,6 +41,27 @@ namespace Havok.Graphics
             HavokNative.hkGraphicsGlobalsInit();
         }
 
+        public virtual void pushErrorHandler(IntPtr errorInstance)
+        {
+            HavokNative.hkError_pushHandler(errorInstance);
+        }
+
+        public virtual void popErrorHandler()
+        {
+            HavokNative.hkError_popHandler();
+        }
+
+        /// <summary>
+        /// Undoes initBaseSystem's steps in reverse order.
+        /// </summary>
+        public virtual void quitBaseSystem()
+        {
+            HavokNative.hkGraphicsGlobalsQuit();
+            HavokNative.hkBaseSystem_quit();
+            HavokNative.hkMemoryInitUtil_quitThreadSystem();
+            HavokNative.hkMemoryInitUtil_quit();
+        }
+
         /// <summary>
         /// Both ref arguments are overwritten with fixed strings, and their incoming values are
         /// ignored.
@@ -158,6 +179,15 @@ namespace Havok.Graphics
                 HavokNative.delete((void*)_pad);
                 // Clearing both fields makes a second cleanup call skip these steps.
                 m_impl = null;
+            }
+        }
+
+        public unsafe void init(IntPtr[] contexts, IntPtr processFactory, [MarshalAs(UnmanagedType.U1)]bool runVdbServer, String[] viewerNames)
+        {
+            GraphicsBridgeImpl* _impl = m_impl;
+            if (_impl != null)
+            {
+                HavokNative.GraphicsBridgeImpl_init(_impl, contexts, processFactory, runVdbServer, viewerNames);
             }
         }
 
