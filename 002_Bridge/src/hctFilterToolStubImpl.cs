@@ -225,9 +225,16 @@ partial class Module1
     internal static unsafe void showTool(hctFilterToolStubImpl* filterImpl)
     {
         // SetCompatibleTextRenderingDefault throws once any window exists in the application, so
-        // both settings must come before the form is created.
+        // both settings must come before the form is created. A second preview in the same process
+        // finds the first one's window; the setting made then stays in force.
         Application.EnableVisualStyles();
-       Application.SetCompatibleTextRenderingDefault( false );
+        try
+        {
+            Application.SetCompatibleTextRenderingDefault( false );
+        }
+        catch (InvalidOperationException)
+        {
+        }
 
         Form form;
 
