@@ -1,6 +1,6 @@
 /*
  * Native types that GraphicsBridge passes by pointer to the engine (stubs/HavokNative.cs stands in
- * for it), declared like those in 005_HowCanTweak/src/StdAfx.cs. GraphicsBridgeImpl is the 36
+ * for it), declared like those in src/StdAfx.cs. GraphicsBridgeImpl is the 36
  * bytes that the bridge allocates for it, and hkgDisplayHandler the 320 bytes of the handler.
  */
 using System;

@@ -1,6 +1,6 @@
 /*
  * Native types that the bridge's preview and module-start code passes by pointer, declared like
- * those in 005_HowCanTweak/src/StdAfx.cs. hctFilterToolStubImpl holds the renderer name as an
+ * those in src/StdAfx.cs. hctFilterToolStubImpl holds the renderer name as an
  * hkStringOld at offset 24 and the contents handle as an int at offset 52; the hkStringOld layout
  * is the native stand-in's (stubs/native/hkNative.c): one pointer to a zero-terminated string.
  */
