@@ -94,65 +94,57 @@ namespace Havok.Graphics
             // The raw block is allocated first, and the implementation constructor then runs in
             // place on it; its result becomes m_impl.
             GraphicsBridgeImpl* implMemory = (GraphicsBridgeImpl*)HavokNative.@new(36u);
-            bool ok = false;
-            unsafe
+            bool implConstructed = false;
+            try
             {
-                try
+                if (implMemory != null)
                 {
-                    if (implMemory != null)
-                    {
-                        m_impl = HavokNative.GraphicsBridgeImpl_Constructor(implMemory);
-                        ok = true;
-                    }
-                    else
-                    {
-                        m_impl = null;
-                        ok = true;
-                    }
+                    m_impl = HavokNative.GraphicsBridgeImpl_Constructor(implMemory);
+                    implConstructed = true;
                 }
-                finally
+                else
                 {
-                    // ok is set only after the constructor returns, so the raw block is freed only
-                    // when construction threw.
-                    if (!ok)
-                    {
-                        HavokNative.delete((void*)implMemory);
-                    }
+                    m_impl = null;
+                    implConstructed = true;
+                }
+            }
+            finally
+            {
+                // implConstructed is set only after the constructor returns, so the raw block is
+                // freed only when construction threw.
+                if (!implConstructed)
+                {
+                    HavokNative.delete(implMemory);
                 }
             }
 
-            hkgDisplayHandler* displayDummy = null;
-
             // create one on the heap.
-            displayDummy = (hkgDisplayHandler*)HavokNative.hkHeapAllocate(320u);
-            bool ok2 = false;
-            unsafe
+            hkgDisplayHandler* handlerMemory = (hkgDisplayHandler*)HavokNative.hkHeapAllocate(320u);
+            bool handlerConstructed = false;
+            try
             {
-                try
+                if (handlerMemory != null)
                 {
-                    if (displayDummy != null)
-                    {
-                        // Each wrapper's internal pointer is cast to the native type the handler
-                        // constructor expects.
-                        IntPtr _wVal = window.getInternalPtr();
-                        IntPtr _cVal = ctx.getInternalPtr();
-                        IntPtr _wrldVal = world.getInternalPtr();
-                        m_debugDisplay = HavokNative.hkgConstructDisplayHandler(displayDummy, (hkgDisplayWorld*)_wrldVal.ToPointer(), (hkgDisplayContext*)_cVal.ToPointer(), (hkgWindow*)_wVal.ToPointer());
-                        ok2 = true;
-                    }
-                    else
-                    {
-                        m_debugDisplay = null;
-                        ok2 = true;
-                    }
+                    // Each wrapper's internal pointer is cast to the native type the handler
+                    // constructor expects.
+                    IntPtr windowPtr = window.getInternalPtr();
+                    IntPtr contextPtr = ctx.getInternalPtr();
+                    IntPtr worldPtr = world.getInternalPtr();
+                    m_debugDisplay = HavokNative.hkgConstructDisplayHandler(handlerMemory, (hkgDisplayWorld*)worldPtr.ToPointer(), (hkgDisplayContext*)contextPtr.ToPointer(), (hkgWindow*)windowPtr.ToPointer());
+                    handlerConstructed = true;
                 }
-                finally
+                else
                 {
-                    if (!ok2)
-                    {
-                        // The same byte count as the allocation is passed back to the free call.
-                        HavokNative.hkHeapFree((void*)displayDummy, 320u);
-                    }
+                    m_debugDisplay = null;
+                    handlerConstructed = true;
+                }
+            }
+            finally
+            {
+                if (!handlerConstructed)
+                {
+                    // The same byte count as the allocation is passed back to the free call.
+                    HavokNative.hkHeapFree(handlerMemory, 320u);
                 }
             }
         }
@@ -162,21 +154,18 @@ namespace Havok.Graphics
             // quit needs m_impl to still be alive, so it must run before the implementation is
             // destroyed below.
             this.quit();
-            hkgDisplayHandler* _debugDisplay = m_debugDisplay;
-            if (_debugDisplay != null)
+            if (m_debugDisplay != null)
             {
                 // The handler is released through its reference count, not through hkHeapFree.
-                HavokNative.hkReferencedObject_removeReference((hkReferencedObject*)_debugDisplay);
+                HavokNative.hkReferencedObject_removeReference((hkReferencedObject*)m_debugDisplay);
                 m_debugDisplay = null;
             }
-            GraphicsBridgeImpl* _impl = m_impl;
-            if (_impl != null)
+            if (m_impl != null)
             {
-                GraphicsBridgeImpl* _pad = _impl;
                 // The destructor runs before the memory is returned, mirroring the in-place
                 // construction in the constructor.
-                HavokNative.GraphicsBridgeImpl_Destructor(_pad);
-                HavokNative.delete((void*)_pad);
+                HavokNative.GraphicsBridgeImpl_Destructor(m_impl);
+                HavokNative.delete(m_impl);
                 // Clearing both fields makes a second cleanup call skip these steps.
                 m_impl = null;
             }
@@ -184,10 +173,9 @@ namespace Havok.Graphics
 
         public unsafe void init(IntPtr[] contexts, IntPtr processFactory, [MarshalAs(UnmanagedType.U1)]bool runVdbServer, String[] viewerNames)
         {
-            GraphicsBridgeImpl* _impl = m_impl;
-            if (_impl != null)
+            if (m_impl != null)
             {
-                HavokNative.GraphicsBridgeImpl_init(_impl, contexts, processFactory, runVdbServer, viewerNames);
+                HavokNative.GraphicsBridgeImpl_init(m_impl, contexts, processFactory, runVdbServer, viewerNames);
             }
         }
 
@@ -201,30 +189,25 @@ namespace Havok.Graphics
 
         public void init([MarshalAs(UnmanagedType.U1)]bool runVdbServer)
         {
-            IntPtr t;
             // Zero pointers and null viewer names are forwarded to the single-context overload.
-            IntPtr processFactory = new IntPtr(0);
-            t = new IntPtr(0);
-            init(t, processFactory, runVdbServer, null);
+            init(IntPtr.Zero, IntPtr.Zero, runVdbServer, null);
         }
 
         public unsafe void quit()
         {
-            GraphicsBridgeImpl* _impl = m_impl;
-            if (_impl != null)
+            if (m_impl != null)
             {
-                HavokNative.GraphicsBridgeImpl_quit(_impl);
+                HavokNative.GraphicsBridgeImpl_quit(m_impl);
             }
         }
 
         public unsafe void render()
         {
-            hkgDisplayHandler* _debugDisplay = m_debugDisplay;
-            if (_debugDisplay != null)
+            if (m_debugDisplay != null)
             {
                 // The camera is updated before the global changes are applied, both on the same
                 // handler.
-                HavokNative.hkgDisplayHandler_updateCamera(_debugDisplay);
+                HavokNative.hkgDisplayHandler_updateCamera(m_debugDisplay);
                 HavokNative.hkDefaultGraphicsGlobalEnv_applyChanges(m_debugDisplay);
             }
         }
@@ -232,8 +215,7 @@ namespace Havok.Graphics
         public unsafe IntPtr getInternalPtr()
         {
             // Returns IntPtr.Zero when no handler exists.
-            IntPtr t = new IntPtr((void*)m_debugDisplay);
-            return t;
+            return new IntPtr(m_debugDisplay);
         }
 
         #region IDisposable Members

@@ -37,19 +37,17 @@ public class PickInfo
 		m_localPos = null;
 		m_closestVert = -1;
 		m_vertexIndices = new int[3];
-		hkgVector3CLR hkgVector3CLR = default(hkgVector3CLR);
-		m_localPos = hkgVector3CLR;
+		m_localPos = default(hkgVector3CLR);
 	}
 
 	public hkgFaceSetCLR getPickedFaceSet()
 	{
-		int num = 0;
-		hkgDisplayObjectCLR obj = m_object;
-		if (obj == null || m_faceSetIndex < 0)
+		int faceSetsBefore = 0;
+		if (m_object == null || m_faceSetIndex < 0)
 		{
 			return null;
 		}
-		int numGeometry = obj.getNumGeometry();
+		int numGeometry = m_object.getNumGeometry();
 		for (int i = 0; i < numGeometry; i++)
 		{
 			hkgGeometryCLR geometry = m_object.getGeometry(i);
@@ -59,13 +57,13 @@ public class PickInfo
 				hkgMaterialFaceSetCLR materialFaceSet = geometry.getMaterialFaceSet(j);
 				int numFaceSets = materialFaceSet.getNumFaceSets();
 				// The index counts face sets across all geometries in order; with material face
-				// sets holding 2 and 3 face sets, index 4 passes the first (num becomes 2) and
-				// returns face set 4-2=2 of the second.
-				if (m_faceSetIndex < numFaceSets + num)
+				// sets holding 2 and 3 face sets, index 4 passes the first (faceSetsBefore becomes
+				// 2) and returns face set 4-2=2 of the second.
+				if (m_faceSetIndex < numFaceSets + faceSetsBefore)
 				{
-					return materialFaceSet.getFaceSet(m_faceSetIndex - num);
+					return materialFaceSet.getFaceSet(m_faceSetIndex - faceSetsBefore);
 				}
-				num += numFaceSets;
+				faceSetsBefore += numFaceSets;
 			}
 		}
 		return null;
