@@ -20,7 +20,7 @@ using System.Windows.Forms;
 #pragma warning disable 1591
 partial class Module1 {
 
-	#region Fields (12) 
+	#region Fields
 
 	/// <summary>
 	/// The first DomainUnload sets this to 1 through Interlocked.Exchange, so shutdown runs once;
@@ -119,7 +119,7 @@ partial class Module1 {
 
 	#endregion Fields 
 
-	#region Methods (40) 
+	#region Methods
 
 	/// <summary>
 	/// The module's start: runs once, when the module is first used. A failing load step raises
@@ -252,7 +252,7 @@ partial class Module1 {
 	/// that neither is lost.
 	/// </summary>
 	internal static void ThrowNestedModuleLoadException(Exception innerException, Exception nestedException) {
-		throw new Bridge.ModuleLoadExceptionHandlerException("A nested exception occurred after the primary exception that caused the C++ module to fail to load.\n", innerException, nestedException);
+		throw new Bridge.ModuleLoadExceptionHandlerException(Bridge.ModuleLoadException.Nested, innerException, nestedException);
 	}
 
 	internal static void ThrowModuleLoadException(string errorMessage) {
@@ -273,8 +273,7 @@ partial class Module1 {
 		// Reads the native GUID layout field by field: a 4-byte value at offset 0, 2-byte values
 		// at offsets 4 and 6, then single bytes at offsets 8 to 15, 16 bytes in all, with
 		// multi-byte fields read in the machine's byte order.
-		Guid result = new Guid(*(uint*)bytes, *(ushort*)(bytes + 4), *(ushort*)(bytes + 6), bytes[8], bytes[9], bytes[10], bytes[11], bytes[12], bytes[13], bytes[14], bytes[15]);
-		return result;
+		return new Guid(*(uint*)bytes, *(ushort*)(bytes + 4), *(ushort*)(bytes + 6), bytes[8], bytes[9], bytes[10], bytes[11], bytes[12], bytes[13], bytes[14], bytes[15]);
 	}
 
 	[SecuritySafeCritical]

@@ -22,14 +22,14 @@ namespace CrtImplementationDetails
 		[SecuritySafeCritical]
 		internal void AddHandler(EventHandler handler)
 		{
-			bool flag = false;
+			bool lockTaken = false;
 			RuntimeHelpers.PrepareConstrainedRegions();
 			try
 			{
 				RuntimeHelpers.PrepareConstrainedRegions();
-				// Passing flag by ref lets the finally block release the lock only if it was
+				// Passing lockTaken by ref lets the finally block release the lock only if it was
 				// actually taken.
-				Monitor.Enter(@lock, ref flag);
+				Monitor.Enter(@lock, ref lockTaken);
 				// Prepares the delegate ahead of time so it can be invoked during unload without
 				// further JIT work.
 				RuntimeHelpers.PrepareDelegate(handler);
@@ -37,7 +37,7 @@ namespace CrtImplementationDetails
 			}
 			finally
 			{
-				if (flag)
+				if (lockTaken)
 				{
 					Monitor.Exit(@lock);
 				}
@@ -65,12 +65,12 @@ namespace CrtImplementationDetails
 		private void SingletonDomainUnload(object source, EventArgs arguments)
 		{
 			IEnumerator enumerator;
-			bool flag = false;
+			bool lockTaken = false;
 			RuntimeHelpers.PrepareConstrainedRegions();
 			try
 			{
 				RuntimeHelpers.PrepareConstrainedRegions();
-				Monitor.Enter(@lock, ref flag);
+				Monitor.Enter(@lock, ref lockTaken);
 				enumerator = this.GetEnumerator();
 				try
 				{
@@ -92,7 +92,7 @@ namespace CrtImplementationDetails
 			}
 			finally
 			{
-				if (flag)
+				if (lockTaken)
 				{
 					Monitor.Exit(@lock);
 				}
