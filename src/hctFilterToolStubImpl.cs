@@ -28,12 +28,12 @@ partial class Module1
     [DllImport("hkNative")]
     [SuppressUnmanagedCodeSecurity]
     [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.Unmanaged)]
-    internal static extern unsafe int hkStringOldGetLength(hkStringOld* p0);
+    internal static extern unsafe int hkStringOldGetLength(hkStringOld* str);
 
     [DllImport("hkNative")]
     [SuppressUnmanagedCodeSecurity]
     [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.Unmanaged)]
-    internal static extern unsafe sbyte* hkStringOldCString(hkStringOld* p0);
+    internal static extern unsafe sbyte* hkStringOldCString(hkStringOld* str);
 
     /// <summary>
     /// Supplies the class registry that showTool passes, together with the contents handle, to
@@ -159,14 +159,14 @@ partial class Module1
     [DllImport("KERNEL32.dll", CallingConvention = CallingConvention.StdCall, SetLastError = true, EntryPoint = "Sleep")]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
-    internal static extern void Sleep(uint p0);
+    internal static extern void Sleep(uint milliseconds);
 
     /// <summary>
     /// ReleaseMemoryRouter calls this with a router pointer cast to an allocator pointer.
     /// </summary>
     [SuppressUnmanagedCodeSecurity]
     [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.Unmanaged)]
-    internal static extern unsafe void hkMemoryAllocatorRelease(hkMemoryAllocator* p0);
+    internal static extern unsafe void hkMemoryAllocatorRelease(hkMemoryAllocator* allocator);
 
     [SuppressUnmanagedCodeSecurity]
     [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.Unmanaged)]
@@ -236,20 +236,18 @@ partial class Module1
         {
         }
 
-        Form form;
-
         // The address 24 bytes past filterImpl is read as an hkStringOld that holds the renderer
-        // name; the pointer type it is cast to only carries the address.
-        hctFilterToolStubImpl* filter = (hctFilterToolStubImpl*)((IntPtr)filterImpl + 24);
+        // name.
+        hkStringOld* rendererName = (hkStringOld*)((IntPtr)filterImpl + 24);
         
         String renderer;
         // An empty string gives a null renderer, so FilterMainForm receives null rather than ""
         // when no renderer is named.
-        if (hkStringOldGetLength((hkStringOld*)filter) > 0)
+        if (hkStringOldGetLength(rendererName) > 0)
         {
             // Reads bytes up to the terminating zero and decodes them with the system's default
             // ANSI code page.
-            renderer = new String(hkStringOldCString((hkStringOld*)filter));
+            renderer = new String(hkStringOldCString(rendererName));
         }
         else
         {
@@ -257,14 +255,14 @@ partial class Module1
         }
 
 
-        form = new FilterMainForm(renderer);
+        FilterMainForm form = new FilterMainForm(renderer);
 
         // Reads the 32-bit value stored 52 bytes into the filter object and wraps it as the
         // contents handle for SetContentsFromMemory.
         IntPtr handle = new IntPtr( *((int*)((IntPtr)filterImpl + 52)) );
-        IntPtr registry = new IntPtr( (void*)hkVtableClassRegistryGetInstance() );
+        IntPtr registry = new IntPtr( hkVtableClassRegistryGetInstance() );
 
-        ((FilterMainForm)form).havokUI.SetContentsFromMemory( handle, registry, true, true );
+        form.havokUI.SetContentsFromMemory( handle, registry, true, true );
         // Comes after SetContentsFromMemory, so a thread polling the active list sees this form
         // only once its contents are loaded.
         _AddThreadToActiveList(filterImpl, form);

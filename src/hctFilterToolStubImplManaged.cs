@@ -114,12 +114,7 @@ public partial class FilterMainForm : Form
     }
 
     [System.Runtime.ExceptionServices.HandleProcessCorruptedStateExceptions]
-    protected override 
-        void Dispose(
-        [System.Runtime.InteropServices.MarshalAs(
-UnmanagedType.U1)]
-            bool disposing
-            )
+    protected override void Dispose([MarshalAs(UnmanagedType.U1)] bool disposing)
     {
         // When finalizing (disposing false), only the base class is told, because managed members
         // may already have been collected.
