@@ -39,7 +39,7 @@ unsafe internal partial class Module1
 
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
     [SuppressUnmanagedCodeSecurity]
-    internal static extern void ReleaseI(NativeBlock* p0);
+    internal static extern void ReleaseBlockContents(NativeBlock* p0);
 
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
     [SuppressUnmanagedCodeSecurity]
@@ -62,7 +62,7 @@ unsafe internal partial class Module1
 
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
     [SuppressUnmanagedCodeSecurity]
-    internal static extern void ReleaseEy(NativeStream* p0);
+    internal static extern void ReleaseStream(NativeStream* p0);
 
     /// <summary>
     /// Same shape as FreeBlockMemory; FreeDropTarget always passes a fixed count of 48.
@@ -373,11 +373,11 @@ unsafe internal partial class Module1
     }
 
     /// <summary>
-    /// Passes the table's address to ReleaseEy unchanged, retyped as a NativeStream pointer.
+    /// Passes the table's address to ReleaseStream unchanged, retyped as a NativeStream pointer.
     /// </summary>
-    internal static void ReleaseErStream(LookupTable* table)
+    internal static void ReleaseLookupTable(LookupTable* table)
     {
-        ReleaseEy((NativeStream*)table);
+        ReleaseStream((NativeStream*)table);
     }
 
     /// <summary>
@@ -411,16 +411,16 @@ unsafe internal partial class Module1
     {
         // The block's contents are released first, while its memory is still valid; only after
         // that may the memory itself be freed.
-        ReleaseI(block);
+        ReleaseBlockContents(block);
         // Bit 0 of flags alone decides whether the 16 bytes are also freed. Flags 1 or 3 free
         // them; 0 or 2 leave the memory with the caller. Other bits are ignored.
         if ((flags & 1u) != 0u)
         {
-            FreeBlockMemory((void*)block, 16ul);
+            FreeBlockMemory(block, 16ul);
         }
         // The same address is returned in both cases. After a call with bit 0 set, it no longer
         // points to live memory, so callers may compare it but must not read through it.
-        return (void*)block;
+        return block;
     }
 
     internal static void SaveDefaultCameraName(sbyte* name)
@@ -428,7 +428,7 @@ unsafe internal partial class Module1
         // Registry.SetValue creates the key under the current user's hive if it is missing. It
         // stores the name as a string value and replaces any earlier value. The bytes are decoded
         // with the default ANSI code page up to the first zero byte.
-        Registry.SetValue("HKEY_CURRENT_USER\\Software\\Havok\\ManagedTools_x64", "defaultCameraName", (object)new string(name));
+        Registry.SetValue("HKEY_CURRENT_USER\\Software\\Havok\\ManagedTools_x64", "defaultCameraName", new string(name));
     }
 
     internal static void ShowPreviewError(sbyte* err)
@@ -525,9 +525,9 @@ unsafe internal partial class Module1
         // flags 0 only destroys the string. The address is returned either way.
         if ((flags & 1u) != 0u)
         {
-            FreeDropTargetMemory((void*)target, 48ul);
+            FreeDropTargetMemory(target, 48ul);
         }
-        return (void*)target;
+        return target;
     }
 
     internal static void ReleaseDropTargetStrings(PreviewPlugin.PreviewAssetManager.DropTarget* target)

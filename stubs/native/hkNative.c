@@ -1,5 +1,5 @@
 /*
- * Native stand-in for the SDK, Windows and C runtime functions that the plug-in's jobs call,
+ * Native stand-in for the SDK, Windows and C runtime functions that the plug-in calls,
  * built with gcc into libhkNative.so. It is not the SDK: hctFilterToolStub.dll.config maps
  * KERNEL32.dll and MSVCR100.dll here, and hkNative is this library's own name. An hkStringOld is
  * one pointer to a zero-terminated string (null for none), and the class registry is one static
